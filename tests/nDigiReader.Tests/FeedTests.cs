@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using Xunit;
@@ -219,12 +220,16 @@ namespace nDigiReader.Tests
 		}
 
 		[Fact]
-		public void GetArtSkipsAdsOldItemsAndScriptedText()
+		public void GetArtReadsZonedDatesAndSkipsAdsOldUndatedAndScriptedText()
 		{
+			DateTime utc = DateTime.UtcNow.AddHours(-1);
+			utc = utc.AddTicks(-(utc.Ticks % TimeSpan.TicksPerSecond));
 			string url = server.Add("/mixed", "<rss version=\"2.0\"><channel>"
-				+ "<item><title>Kept</title><link>k</link><description><![CDATA[<b>bold</b>]]></description><pubDate>" + Ago(1) + "</pubDate></item>"
+				+ "<item><title>Tokyo</title><link>k</link><description><![CDATA[<b>bold</b>]]></description><pubDate>" + utc.AddHours(9).ToString("ddd, dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) + " +0900</pubDate></item>"
+				+ "<item><title>Pacific</title><link>p</link><pubDate>" + utc.AddHours(-8).ToString("ddd, d MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) + " PST</pubDate></item>"
 				+ "<item><title>AD: buy</title><link>ad</link><pubDate>" + Ago(1) + "</pubDate></item>"
 				+ "<item><title>Old</title><link>o</link><pubDate>" + Ago(24 * 15) + "</pubDate></item>"
+				+ "<item><title>Undated</title><link>u</link><pubDate>someday</pubDate></item>"
 				+ "<item><title>Script</title><link>s</link><description>&lt;script&gt;x()&lt;/script&gt;</description></item>"
 				+ "</channel></rss>");
 			RssElement re = new RssElement();
@@ -232,9 +237,12 @@ namespace nDigiReader.Tests
 			string errorText;
 
 			Assert.True(re.GetArt(out errorText));
-			Assert.Equal(2, re.articles.Count);
-			Assert.Equal("<b>bold</b>", ((ArticleElement)re.articles[0]).description);
-			Assert.Equal("ERR#1 script", ((ArticleElement)re.articles[1]).description);
+			Assert.Equal(3, re.articles.Count);
+			ArticleElement tokyo = (ArticleElement)re.articles[0];
+			Assert.Equal("<b>bold</b>", tokyo.description);
+			Assert.Equal(utc.ToLocalTime(), tokyo.date);
+			Assert.Equal(utc.ToLocalTime(), ((ArticleElement)re.articles[1]).date);
+			Assert.Equal("ERR#1 script", ((ArticleElement)re.articles[2]).description);
 
 			re.xmlurl = server.Add("/html", "<html><body>no feed</body></html>");
 			Assert.False(re.GetArt(out errorText));
