@@ -96,7 +96,10 @@ namespace nDigiReader
 				using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
 				{
 					if (fs.Length > 0)
-						return new Bitmap(Image.FromStream(fs), 16, 16);
+					{
+						using (Image icon = Image.FromStream(fs))
+							return new Bitmap(icon, 16, 16);
+					}
 				}
 			}
 			catch
