@@ -6,6 +6,7 @@ using System.Collections;
 using System.Xml;
 using System.Net;
 using System.Threading;
+using System.Text.RegularExpressions;
 
 namespace nDigiReader
 {
@@ -97,6 +98,16 @@ namespace nDigiReader
             if (val.IndexOf("<noframe", StringComparison.CurrentCultureIgnoreCase) != -1)
             {
                 return "ERR#11 noframe";
+            }
+
+            if (Regex.IsMatch(val, @"<[^>]*[\s/""']on[a-z]+\s*=", RegexOptions.IgnoreCase))
+            {
+                return "ERR#12 event";
+            }
+
+            if (Regex.IsMatch(val, @"<[^>]*(java|vb)script\s*:", RegexOptions.IgnoreCase))
+            {
+                return "ERR#13 script link";
             }
 
             return val;

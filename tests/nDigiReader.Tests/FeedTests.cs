@@ -231,18 +231,22 @@ namespace nDigiReader.Tests
 				+ "<item><title>Old</title><link>o</link><pubDate>" + Ago(24 * 15) + "</pubDate></item>"
 				+ "<item><title>Undated</title><link>u</link><pubDate>someday</pubDate></item>"
 				+ "<item><title>Script</title><link>s</link><description>&lt;script&gt;x()&lt;/script&gt;</description></item>"
+				+ "<item><title>Event</title><link>e</link><description>&lt;p onclick=\"go()\"&gt;x&lt;/p&gt;</description></item>"
+				+ "<item><title>Link</title><link>j</link><description>&lt;a href=\"javascript:go()\"&gt;x&lt;/a&gt;</description></item>"
 				+ "</channel></rss>");
 			RssElement re = new RssElement();
 			re.xmlurl = url;
 			string errorText;
 
 			Assert.True(re.GetArt(out errorText));
-			Assert.Equal(3, re.articles.Count);
+			Assert.Equal(5, re.articles.Count);
 			ArticleElement tokyo = (ArticleElement)re.articles[0];
 			Assert.Equal("<b>bold</b>", tokyo.description);
 			Assert.Equal(utc.ToLocalTime(), tokyo.date);
 			Assert.Equal(utc.ToLocalTime(), ((ArticleElement)re.articles[1]).date);
 			Assert.Equal("ERR#1 script", ((ArticleElement)re.articles[2]).description);
+			Assert.Equal("ERR#12 event", ((ArticleElement)re.articles[3]).description);
+			Assert.Equal("ERR#13 script link", ((ArticleElement)re.articles[4]).description);
 
 			re.xmlurl = server.Add("/html", "<html><body>no feed</body></html>");
 			Assert.False(re.GetArt(out errorText));
