@@ -507,15 +507,22 @@ namespace nDigiReader
 		/// <param name="path"></param>
 		public bool DoImportOPML(string path)
 		{
-			// Import replaces the current subscriptions rather than merging.
-			Rss.Clear();
-			
 			XmlDocument rssFeed = new XmlDocument();
 			XmlTextReader xroot = new XmlTextReader(path);
 			// Stops external DTDs and entities from being resolved while the file loads.
 			xroot.XmlResolver = null;
-			rssFeed.Load(xroot);
-			xroot.Close();
+			try
+			{
+				rssFeed.Load(xroot);
+			}
+			finally
+			{
+				xroot.Close();
+			}
+
+			// Import replaces the current subscriptions rather than merging; a file that does
+			// not load leaves them as they are.
+			Rss.Clear();
 
 			//# list of rss urls in xpath
 			XmlNodeList items = rssFeed.SelectNodes("/opml/body/outline/outline");

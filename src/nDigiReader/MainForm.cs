@@ -275,7 +275,14 @@ namespace nDigiReader
 		{
 			if (openOpmlDialog.ShowDialog(this) != DialogResult.OK)
 				return;
-			feed.DoImportOPML(openOpmlDialog.FileName);
+			try
+			{
+				feed.DoImportOPML(openOpmlDialog.FileName);
+			}
+			catch (System.Xml.XmlException ex)
+			{
+				MessageBox.Show(ex.Message, "OPMLのインポート");
+			}
 			RefreshFeeds();
 		}
 

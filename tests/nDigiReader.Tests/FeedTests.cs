@@ -180,7 +180,7 @@ namespace nDigiReader.Tests
 		}
 
 		[Fact]
-		public void OpmlExportReadsBackWithEscapedText()
+		public void OpmlExportReadsBackAndABadFileKeepsTheFeeds()
 		{
 			Feed feed = new Feed();
 			feed.AddFeed("http://127.0.0.1/a.xml?x=1&y=2", "http://127.0.0.1/a", "\"Tom\" & <Jerry>");
@@ -197,6 +197,13 @@ namespace nDigiReader.Tests
 			string link = "";
 			Assert.True(read.SearchHtmlLink("B", ref link));
 			Assert.Equal("http://127.0.0.1/b", link);
+
+			File.WriteAllText(path, "not xml");
+			Assert.Throws<System.Xml.XmlException>(() => read.DoImportOPML(path));
+			titles.Clear();
+			read.AddAllRssTitle(ref titles);
+			Assert.Equal(new[] { "B", "\"Tom\" & <Jerry>" }, titles.ToArray());
+			new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
 		}
 
 		[Fact]
