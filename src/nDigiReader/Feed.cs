@@ -190,9 +190,9 @@ namespace nDigiReader
 					{
 						// If BEGIN fails, for example because the database is locked, the feed's
 						// articles are not saved this round and are dropped by the Clear below.
-						cmTmpBegin.Dispose();	//ロックされてたら進めない(怠惰なのでそのままDispose)
-						bTmp = false;
+						bTmp = false;	//ロックされてたら進めない
 					}
+					cmTmpBegin.Dispose();
 					int i2 = 0;
 					if (bTmp)
 					{
@@ -653,7 +653,7 @@ namespace nDigiReader
 		}
 		/// <summary>
 		/// Removes every feed with this title, then deletes its stored articles except starred
-		/// ones.
+		/// ones; false when the articles could not be deleted.
 		/// </summary>
 		public bool DeleteFeed(string mtitle)
 		{
@@ -666,6 +666,7 @@ namespace nDigiReader
 			}
 
 			//未読状態の、該当フィード記事を削除します
+			bool val = true;
 			SQLiteConnection cTmp = new SQLiteConnection();
 			cTmp.ConnectionString = "Data Source=nDigiReader006.dat";
 			cTmp.Open();
@@ -679,13 +680,14 @@ namespace nDigiReader
 			}
 			catch
 			{
+				val = false;
 			}
 			cmTmp.Dispose();
 
 			cTmp.Close();
 			cTmp.Dispose();
 
-			return true;
+			return val;
 		}
 
 		public bool DeleteFeedAll()

@@ -326,7 +326,14 @@ namespace nDigiReader
             XmlTextReader reader = new XmlTextReader(fileName);
             reader.XmlResolver = null;
             XmlDocument xml = new XmlDocument();
-            xml.Load(reader);
+            try
+            {
+                xml.Load(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
 
             bool val = DoLoadArticlesFromXML(xml);
 

@@ -165,9 +165,8 @@ namespace nDigiReader
                 }
 
                 bank.Add(s);
-                // idx counts scanned entries, including skipped ones, so the limit is a position
-                // in the sorted list, not a count of kept words.
-                if (idx > max) break;
+                // At most max words are kept.
+                if (bank.Count >= max) break;
             }
         }
 
