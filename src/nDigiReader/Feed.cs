@@ -177,7 +177,7 @@ namespace nDigiReader
 				{
 					//読み込みが成功したら
 					SQLiteConnection cTmp = new SQLiteConnection();
-					cTmp.ConnectionString = "Data Source=nDigiReader006.dat";
+					cTmp.ConnectionString = "Data Source=" + RssElement.DbFileName;
 					cTmp.Open();
 					//BEGIN
 					SQLiteCommand cmTmpBegin = new SQLiteCommand("begin;", cTmp);
@@ -317,7 +317,7 @@ namespace nDigiReader
 		private bool Fetch(string cmd, string mtitle, string feedQueryText)
 		{
 			SQLiteConnection cTmp = new SQLiteConnection();
-			cTmp.ConnectionString = "Data Source=nDigiReader006.dat";
+			cTmp.ConnectionString = "Data Source=" + RssElement.DbFileName;
 			cTmp.Open();
 
 			SQLiteCommand cmTmp = new SQLiteCommand(cmd, cTmp);
@@ -389,7 +389,7 @@ namespace nDigiReader
 		public void SetUnreadFlagFastBegin()
 		{
 			fastCon1 = new SQLiteConnection();
-			fastCon1.ConnectionString = "Data Source=nDigiReader006.dat";
+			fastCon1.ConnectionString = "Data Source=" + RssElement.DbFileName;
 			fastCon1.Open();
 
 			SQLiteCommand cmTmpBegin = new SQLiteCommand("begin;", fastCon1);
@@ -454,7 +454,7 @@ namespace nDigiReader
 		public void SetUnreadFlag(string url, ArticleElement.UnreadMode mode)
 		{
 			SQLiteConnection cTmp = new SQLiteConnection();
-			cTmp.ConnectionString = "Data Source=nDigiReader006.dat";
+			cTmp.ConnectionString = "Data Source=" + RssElement.DbFileName;
 			cTmp.Open();
 
 			string cmdText = "UPDATE article SET unread='" + UnreadmodeToText(mode) + "' WHERE link=@link;";
@@ -481,7 +481,7 @@ namespace nDigiReader
 		{
 			//少し時間がかるかも
 			SQLiteConnection cTmp = new SQLiteConnection();
-			cTmp.ConnectionString = "Data Source=nDigiReader006.dat";
+			cTmp.ConnectionString = "Data Source=" + RssElement.DbFileName;
 			cTmp.Open();
 
 			// Starred articles (unread '2') keep their state.
@@ -668,7 +668,7 @@ namespace nDigiReader
 			//未読状態の、該当フィード記事を削除します
 			bool val = true;
 			SQLiteConnection cTmp = new SQLiteConnection();
-			cTmp.ConnectionString = "Data Source=nDigiReader006.dat";
+			cTmp.ConnectionString = "Data Source=" + RssElement.DbFileName;
 			cTmp.Open();
 
 			string cmdText = "DELETE FROM article WHERE unread<>'2' AND mtitle=@mtitle;";
