@@ -134,7 +134,7 @@ namespace nDigiReader
 		{
 			BackgroundWorker worker = (BackgroundWorker)sender;
 			// The log is rebuilt for every crawl, so it holds failures from the latest run only.
-			this.logText = new StringBuilder(null);
+			this.logText = new StringBuilder();
 
 			//少しウェイト
 			for (int i = 0; i < 5; i++)
@@ -173,7 +173,7 @@ namespace nDigiReader
 				// the last feed reports 75, never 100.
 				int prog = (int)(100.0 * i / Rss.Count);
 				string errCode;
-				if (((RssElement)Rss[i]).GetArt(out errCode) == true)
+				if (rssItem.GetArt(out errCode) == true)
 				{
 					//読み込みが成功したら
 					SQLiteConnection cTmp = new SQLiteConnection();
@@ -181,7 +181,7 @@ namespace nDigiReader
 					cTmp.Open();
 					//BEGIN
 					SQLiteCommand cmTmpBegin = new SQLiteCommand("begin;", cTmp);
-					bool bTmp = true;
+					bool bBegun = true;
 					try
 					{
 						cmTmpBegin.ExecuteNonQuery();
@@ -190,13 +190,13 @@ namespace nDigiReader
 					{
 						// If BEGIN fails, for example because the database is locked, the feed's
 						// articles are not saved this round and are dropped by the Clear below.
-						bTmp = false;	//ロックされてたら進めない
+						bBegun = false;	//ロックされてたら進めない
 					}
 					cmTmpBegin.Dispose();
-					int i2 = 0;
-					if (bTmp)
+					int savedCount = 0;
+					if (bBegun)
 					{
-						i2 = ((RssElement)Rss[i]).DoSaveArticlesToDB(cTmp);
+						savedCount = rssItem.DoSaveArticlesToDB(cTmp);
 						//コミット
 						SQLiteCommand cmTmp2 = new SQLiteCommand("commit;", cTmp);
 						try
@@ -207,15 +207,15 @@ namespace nDigiReader
 						{
 							// A failed commit counts as nothing saved, so no progress is reported
 							// and there is no extra wait for this feed.
-							i2 = 0;	//エラーが出た場合は0とする
+							savedCount = 0;	//エラーが出た場合は0とする
 						}
 						cmTmp2.Dispose();
 					}
 					cTmp.Close();
 					cTmp.Dispose();
 
-					((RssElement)Rss[i]).articles.Clear();
-					if (i2 >= 1)
+					rssItem.articles.Clear();
+					if (savedCount >= 1)
 					{
 						//Crawl成功しました
 						worker.ReportProgress(prog);
@@ -234,10 +234,9 @@ namespace nDigiReader
 				else
 				{
 					//エラーログ追加
-					RssElement rssItem2 = (RssElement)Rss[i];
 					// Failures are logged and the loop moves on, so one bad feed does not stop the
 					// others.
-					logText.Append(rssItem2.title + ": " + rssItem2.xmlurl + "\n" + errCode);
+					logText.Append(rssItem.title + ": " + rssItem.xmlurl + "\n" + errCode);
 				}
 			}
 			return true;
@@ -327,17 +326,17 @@ namespace nDigiReader
 			if (feedQueryText != null)
 				cmTmp.Parameters.AddWithValue("@query", feedQueryText);
 			SQLiteDataReader reader = null;
-			bool bTmp = false;
+			bool bErr = false;
 			try
 			{
 				reader = cmTmp.ExecuteReader();
 			}
 			catch
 			{
-				bTmp = true;
+				bErr = true;
 			}
 
-			if (bTmp == false)
+			if (bErr == false)
 			{
 				DateTime datetimeNow = DateTime.Now;
 
@@ -380,7 +379,7 @@ namespace nDigiReader
 			cTmp.Dispose();
 			// Returns true when the query itself failed, so callers get true for an error and
 			// false for success, even with zero rows.
-			return bTmp;
+			return bErr;
 		}
 
 		/// <summary>
