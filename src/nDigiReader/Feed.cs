@@ -361,7 +361,7 @@ namespace nDigiReader
 						ae.Flags = (int)reader.GetValue(6);
 						ae.unreadMode = (ArticleElement.UnreadMode)(reader.GetValue(7));
 						ae.Flags2 = (int)reader.GetValue(8);
-						ae.uniqueId = (int)reader.GetInt64(0);
+						ae.uniqueId = reader.GetInt64(0);
 						ae.touchDate = taldeviaLib.Text2DateTime(reader.GetValue(11).ToString());
 						theArticles.Add(ae);
 					}
@@ -506,17 +506,17 @@ namespace nDigiReader
 		/// <param name="path"></param>
 		public bool DoImportOPML(string path)
 		{
-			XmlDocument rssFeed = new XmlDocument();
-			XmlTextReader xroot = new XmlTextReader(path);
+			XmlDocument opml = new XmlDocument();
+			XmlTextReader reader = new XmlTextReader(path);
 			// Stops external DTDs and entities from being resolved while the file loads.
-			xroot.XmlResolver = null;
+			reader.XmlResolver = null;
 			try
 			{
-				rssFeed.Load(xroot);
+				opml.Load(reader);
 			}
 			finally
 			{
-				xroot.Close();
+				reader.Close();
 			}
 
 			// Import replaces the current subscriptions rather than merging; a file that does
@@ -524,7 +524,7 @@ namespace nDigiReader
 			Rss.Clear();
 
 			//# list of rss urls in xpath
-			XmlNodeList items = rssFeed.SelectNodes("/opml/body/outline/outline");
+			XmlNodeList items = opml.SelectNodes("/opml/body/outline/outline");
 			for (int i = 0; i < items.Count; i++)
 			{
 				XmlNode it = items[i];
