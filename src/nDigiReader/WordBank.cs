@@ -40,14 +40,12 @@ namespace nDigiReader
         public void AddText(string text)
         {
             string[] words = Text2Words(text);
-            int scanWords = 0;
             for (int idx = 0; idx < words.Length; idx++)
             {
                 if (words[idx].Length <= 3) continue;
                 //意味を持たない３文字以下の単語はスキップ
 
                 AddWord(words[idx]);
-                scanWords++;
             }
         }
         /// <summary>
@@ -154,13 +152,13 @@ namespace nDigiReader
                 // somewhere. All-lowercase words are dropped.
                 if (s[0] >= 'a' && s[0] <= 'z')
                 {
-                    bool smallLetter = false;
+                    bool upperLetter = false;
                     for (int i = 0; i < s.Length; i++)
                     {
                         if (s[i] >= 'A' && s[i] <= 'Z')
-                            smallLetter = true;
+                            upperLetter = true;
                     }
-                    if (!smallLetter)
+                    if (!upperLetter)
                         continue;
                 }
 
