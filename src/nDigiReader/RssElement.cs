@@ -32,7 +32,7 @@ namespace nDigiReader
             articles = new ArrayList();
         }
 
-        private void addArticles(ArticleElement art)
+        private void addArticle(ArticleElement art)
         {
             ArticleElement temp = new ArticleElement();
             temp.date = art.date;
@@ -172,7 +172,7 @@ namespace nDigiReader
 
                             article.description = securityFilter(article.description);
 
-                            addArticles(article);
+                            addArticle(article);
                         }
                     }
                 }
@@ -243,7 +243,7 @@ namespace nDigiReader
 
                             article.description = securityFilter(article.description);
 
-                            addArticles(article);
+                            addArticle(article);
                         }
                     }
                 }
@@ -307,7 +307,7 @@ namespace nDigiReader
 
                             article.description = securityFilter(article.description);
 
-                            addArticles(article);
+                            addArticle(article);
                         }
                     }
                 }
@@ -335,9 +335,7 @@ namespace nDigiReader
                 reader.Close();
             }
 
-            bool val = DoLoadArticlesFromXML(xml);
-
-            return val;
+            return DoLoadArticlesFromXML(xml);
         }
 
         public void Test_ShowArticles()
@@ -375,7 +373,7 @@ namespace nDigiReader
             }
             catch (Exception ex)
             {
-                errorText = "HTTP ERROR: " + ex.Message.ToString() + "\n\n";
+                errorText = "HTTP ERROR: " + ex.Message + "\n\n";
                 return false;
             }
 
@@ -399,7 +397,7 @@ namespace nDigiReader
                 }
                 catch (Exception ex)
                 {
-                    errorText = "XML ERROR:  " + ex.Message.ToString() + "\n\n";
+                    errorText = "XML ERROR:  " + ex.Message + "\n\n";
                     val = false;
                 }
             }
@@ -477,9 +475,9 @@ namespace nDigiReader
 
             con1.Open();
 
-            DateTime timeLimit = DateTime.Now - RssElement.timeLimit;
+            DateTime limitDate = DateTime.Now - RssElement.timeLimit;
 
-            SQLiteCommand cmd1 = new SQLiteCommand("DELETE FROM article WHERE unread<>'2' AND modified < '" + timeLimit.ToString("s") + "';", con1);
+            SQLiteCommand cmd1 = new SQLiteCommand("DELETE FROM article WHERE unread<>'2' AND modified < '" + limitDate.ToString("s") + "';", con1);
             try
             {
                 cmd1.ExecuteNonQuery();
